@@ -38,11 +38,9 @@ public class heplscript : MonoBehaviour {
 
     public void buttonyes()
     {
-        // The value written and the easymode flag set here are inverted relative to how Start
-        // reads them.
         if (Mitoggle.isOn)
         {
-            easymode = false;
+            easymode = true;
             PlayerPrefs.SetInt("Mitoggle", 1);
             Debug.Log("hehe" + (Mitoggle.isOn));
         }
@@ -50,7 +48,7 @@ public class heplscript : MonoBehaviour {
         {
             if (!Mitoggle.isOn)
             {
-                easymode = true;
+                easymode = false;
                 PlayerPrefs.SetInt("Mitoggle", 0);
             }
 
@@ -64,16 +62,14 @@ public class heplscript : MonoBehaviour {
         if (Toggleaudio.isOn)
         {
             AudioListener.volume = 1;
-            PlayerPrefs.SetInt("toggleaudio", 0);
+            PlayerPrefs.SetInt("toggleaudio", 1);
             Debug.Log("sonido encendido");
         }
         else
         {
             AudioListener.volume = 0;
+            PlayerPrefs.SetInt("toggleaudio", 0);
+            Debug.Log("sonido apagado");
         }
-
-        // This runs after either branch, so "toggleaudio" always ends up as 1.
-        PlayerPrefs.SetInt("toggleaudio", 1);
-        Debug.Log("sonido apagado");
     }
 }

@@ -20,6 +20,7 @@ public class JobTests
         MainGameController.finishtuto = false;
         MainGameController.totalMoneyMade = 0;
         tutorial_script.Istutorial = false;
+        heplscript.easymode = false;
     }
 
     private static string L(string key)
@@ -125,6 +126,34 @@ public class JobTests
         Assert.False(results.IsInvoking());
         Assert.Equal(L("finalwindow_totalmoney") + "120", results.textfinal.text);
         Assert.Equal(L("finalwindow_totalcustomer") + "7/10", results.textcustomer.text);
+    }
+
+    [Fact]
+    public void Job5_EasyModeIsSavedAndComesBackWithTheMenu()
+    {
+        Screens.Run("settings", "Mitoggle", "buttonyes");
+        Assert.True(heplscript.easymode);
+        var settings = (heplscript)Screens.Run("settings");
+        Assert.True(settings.Mitoggle.isOn);
+        Assert.True(heplscript.easymode);
+
+        Screens.Run("settings", "Mitoggle", "buttonyes");
+        Assert.False(heplscript.easymode);
+        settings = (heplscript)Screens.Run("settings");
+        Assert.False(settings.Mitoggle.isOn);
+        Assert.False(heplscript.easymode);
+    }
+
+    [Fact]
+    public void Job6_MutingIsSavedAndComesBackWithTheMenu()
+    {
+        Screens.Run("settings", "toggleaudio=1", "Toggleaudio", "mute");
+        Assert.Equal(0, AudioListener.volume);
+        Assert.False(((heplscript)Screens.Run("settings")).Toggleaudio.isOn);
+
+        Screens.Run("settings", "Toggleaudio", "mute");
+        Assert.Equal(1, AudioListener.volume);
+        Assert.True(((heplscript)Screens.Run("settings")).Toggleaudio.isOn);
     }
 
     [Fact]
