@@ -39,7 +39,7 @@ public class ShopCoins : MonoBehaviour
             productos[1].gameObject.GetComponent<Animation>().Play("scaleit");
         }
         // Slot 7 holds the pineapple item, which is bought before bacon in slot 6.
-        if (PlayerPrefs.GetInt("dinerototal") >= prices[7] && PlayerPrefs.GetInt("olivascomprada") == 1 && PlayerPrefs.GetInt("mode3") == 0 && PlayerPrefs.GetInt("piñacomprada") == 0)
+        if (PlayerPrefs.GetInt("dinerototal") >= prices[7] && PlayerPrefs.GetInt("olivascomprada") == 1 && PlayerPrefs.GetInt("mode2") == 1 && PlayerPrefs.GetInt("mode3") == 0 && PlayerPrefs.GetInt("piñacomprada") == 0)
         {
             productos[7].gameObject.GetComponent<Animation>().Play("scaleit");
         }
@@ -47,21 +47,21 @@ public class ShopCoins : MonoBehaviour
         {
             productos[6].gameObject.GetComponent<Animation>().Play("scaleit");
         }
-        // These hints test the previous item's flag and the price, but not the mode or level gates
-        // the buy methods check.
-        if (PlayerPrefs.GetInt("dinerototal") >= prices[2] && PlayerPrefs.GetInt("baconcomprada") == 1)
+        // These hints test the item's own and the previous item's flags and the price, but not the
+        // mode or level gates the buy methods check.
+        if (PlayerPrefs.GetInt("dinerototal") >= prices[2] && PlayerPrefs.GetInt("baconcomprada") == 1 && PlayerPrefs.GetInt("cebollacomprada") == 0)
         {
             productos[2].gameObject.GetComponent<Animation>().Play("scaleit");
         }
-        if (PlayerPrefs.GetInt("dinerototal") >= prices[3] && PlayerPrefs.GetInt("cebollacomprada") == 1)
+        if (PlayerPrefs.GetInt("dinerototal") >= prices[3] && PlayerPrefs.GetInt("cebollacomprada") == 1 && PlayerPrefs.GetInt("jamoncomprada") == 0)
         {
             productos[3].gameObject.GetComponent<Animation>().Play("scaleit");
         }
-        if (PlayerPrefs.GetInt("dinerototal") >= prices[4] && PlayerPrefs.GetInt("jamoncomprada") == 1)
+        if (PlayerPrefs.GetInt("dinerototal") >= prices[4] && PlayerPrefs.GetInt("jamoncomprada") == 1 && PlayerPrefs.GetInt("mentacomprada") == 0)
         {
             productos[4].gameObject.GetComponent<Animation>().Play("scaleit");
         }
-        if (PlayerPrefs.GetInt("dinerototal") >= prices[5] && PlayerPrefs.GetInt("mentacomprada") == 1)
+        if (PlayerPrefs.GetInt("dinerototal") >= prices[5] && PlayerPrefs.GetInt("mentacomprada") == 1 && PlayerPrefs.GetInt("huevoscomprada") == 0)
         {
             productos[5].gameObject.GetComponent<Animation>().Play("scaleit");
         }
@@ -130,12 +130,11 @@ public class ShopCoins : MonoBehaviour
         else
         {
             imagenno.SetActive(true);
-            // If no message condition matches, textno keeps whatever text it showed last.
             if (PlayerPrefs.GetInt("dinerototal") < prices[0] && CareerMapManager.levelid >= 0)
             {
                 textno.text = Localization.GetString(Application.systemLanguage.ToString(), "shop_textnomoney");
             }
-            if (PlayerPrefs.GetInt("dinerototal") >= prices[0] && PlayerPrefs.GetInt("terminado") == 0)
+            if (PlayerPrefs.GetInt("dinerototal") >= prices[0])
             {
                 textno.text = Localization.GetString(Application.systemLanguage.ToString(), "shop_textno");
             }

@@ -37,7 +37,7 @@ public class TEXTTEXT : MonoBehaviour
 	    {
 	        textfinal.text = Localization.GetString(Application.systemLanguage.ToString(), "finalwindow_totalmoney") + "0";
 	    }
-        if (MainGameController.totalMoneyMade == 0)
+        else if (MainGameController.totalMoneyMade == 0)
         {
             textfinal.text = Localization.GetString(Application.systemLanguage.ToString(), "finalwindow_totalmoney") + "0";
         }
