@@ -116,12 +116,12 @@ public class shopScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// The parameter shadows the mode array; it is the star cost being compared against.
+    /// Asks whether to spend cost stars on an unlock.
     /// </summary>
-    public void modeclick(int mode)
+    public void modeclick(int cost)
     {
         // Not enough stars hides both yes and no, leaving only the message.
-        if (PlayerPrefs.GetInt("estrellasjuego") < mode)
+        if (PlayerPrefs.GetInt("estrellasjuego") < cost)
         {
             textocompra.text = Localization.GetString(Application.systemLanguage.ToString(), "mainmenu_buymode3");
             yes.gameObject.SetActive(false);

@@ -9,15 +9,15 @@ public class sonidos : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        AudioSource audio1 = GetComponent<AudioSource>();
+        AudioSource audioSource = GetComponent<AudioSource>();
         // Modes outside 0 to 4 play nothing; ModesClip needs at least as many entries as the mode
         // index used.
         for (int i = 0; i < 5; i++)
         {
             if (i == MenuController.mode)
             {
-                audio1.clip = ModesClip[i];
-                audio1.Play();
+                audioSource.clip = ModesClip[i];
+                audioSource.Play();
             }
         }
 	}
