@@ -26,7 +26,7 @@ public class ShopCoins : MonoBehaviour
 	    for (int i = 0; i < pricestext.Length; i++)
 	    {
             // Index i must exist in prices as well, so prices can be no shorter than pricestext.
-            pricestext[i].text = string.Empty + prices[i] + " $";
+            pricestext[i].text = prices[i] + " $";
 	    }
         //diner
         if (PlayerPrefs.GetInt("terminado") == 1 && !tutorial_script.Istutorial && PlayerPrefs.GetInt("champicomprada") == 0)
